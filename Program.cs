@@ -1,16 +1,28 @@
-// The start: builds the game's scene in code.
+// The start: builds the game's scene in code and plays it at the console.
+using System;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 Load();
+while (true)
+{
+    var shown = Engine.scene.FindAll(g => g.activeInHierarchy);
+    shown.ForEach(g => { if (g.GetComponent<TextMeshProUGUI>() is { } text) Console.WriteLine(text.text); });
+    var entries = shown.FindAll(g => g.GetComponent<Button>() != null || g.GetComponent<Rigidbody>() != null);
+    for (int i = 0; i < entries.Count; i++) Console.WriteLine($"{i + 1}: {entries[i].name} at {entries[i].transform.position}");
+    var line = Console.ReadLine();
+    if (line == null) return;
+    if (int.TryParse(line, out int number) && number > 0 && number <= entries.Count) Click(entries[number - 1]);
+    else Wait(0.25f);
+}
 
 public partial class Program
 {
     public static void Load()
     {
-        SceneManager.builders["Game"] = BuildScene;
+        SceneManager.builder = BuildScene;
         SceneManager.LoadScene("Game");
         Engine.Frame(0.02f);
     }
@@ -41,7 +53,7 @@ public partial class Program
         manager.targets = new();
         foreach (var value in new[] { 5, 10, -5 })
         {
-            var target = Add<TargetBehaviour>("Target", true);
+            var target = Add<TargetBehaviour>(value > 0 ? "Target" : "Bad target", true);
             (target.ValueForScore, target.explosionParticle) = (value, explosion);
             target.gameObject.AddComponent<Rigidbody>();
             target.gameObject.tag = value > 0 ? null : "TargetBad";

@@ -1,6 +1,5 @@
 // A plain stand-in for Unity's scenes, UI and TextMeshPro.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement
 {
@@ -8,7 +7,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static Dictionary<string, Action> builders = new();
+        public static Action builder;
         static Scene active;
         public static Scene GetActiveScene() => active;
 
@@ -16,7 +15,7 @@ namespace UnityEngine.SceneManagement
         {
             Engine.scene.Clear();
             active = new(name);
-            builders[name]();
+            builder();
         }
     }
 }

@@ -129,18 +129,16 @@ public static class Engine
             if (!g.activeInHierarchy) continue;
             if (!g.started) g.SendMessage("Start");
             g.started = true;
-            g.SendMessage("Update");
             foreach (var c in g.coroutines.FindAll(c => c.at <= time))
             {
                 g.coroutines.Remove(c);
                 g.Resume(c.routine);
             }
             if (g.GetComponent<Rigidbody>() is not { } body) continue;
-            var before = g.transform.position.Y;
             body.velocity.Y -= 9.81f * seconds;
             g.transform.position += body.velocity * seconds;
             // A trigger's space is all that lies below it.
-            foreach (var t in triggers.FindAll(t => g.transform.position.Y <= t.transform.position.Y && before > t.transform.position.Y))
+            foreach (var t in triggers.FindAll(t => g.transform.position.Y <= t.transform.position.Y))
                 g.SendMessage("OnTriggerEnter", t.GetComponent<Collider>());
         }
         scene.RemoveAll(g => g.destroyAt <= time);
