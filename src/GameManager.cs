@@ -34,11 +34,13 @@ public class GameManager : MonoBehaviour
 
     private IEnumerator SpawnTargets()
     {
-        // The flag is checked only after each wait. After game over, one more target can still
-        // spawn.
         while (isGameActive)
         {
             yield return new WaitForSeconds(spawnRate);
+            if (!isGameActive)
+            {
+                yield break;
+            }
             int randomIndex = Random.Range(0, targets.Count);
             Instantiate(targets[randomIndex]);
         }

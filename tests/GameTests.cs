@@ -42,7 +42,7 @@ public class GameTests
     {
         Begin("TargetBad", 6);
         Assert.Equal(3, manager.lifes);
-        var targets = Begin(null, 6);
+        var targets = Begin(null, 4.7f);
         Assert.Equal(0, manager.lifes);
         Assert.NotNull(GameObject.Find("Game Over"));
         Program.Click(targets[^1]);
